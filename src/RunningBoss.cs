@@ -15,7 +15,7 @@ public class RunningBoss : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        MovingObject myScript = gameObject.GetComponent<MovingObject> ();
+        myScript = gameObject.GetComponent<MovingObject> ();
         // Saved once, so MoveBack always returns the boss to where it spawned.
         startingPosition = transform.position;
     }
