@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of ../shared/jobs.md, played through the start's scenes and commands.
+/// One test for each thing the game does, played through the start's scenes and commands.
 /// </summary>
 public class JobTests : GameTest
 {

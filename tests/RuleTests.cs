@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules and error paths that the jobs rest on.
+/// The rules and error paths that the game's features rest on.
 /// </summary>
 public class RuleTests : GameTest
 {
